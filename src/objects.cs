@@ -132,8 +132,9 @@ public class objects : MonoBehaviour
     {   
         
         
-            // Only the sound depends on the tag. The lines after it run for every trigger entered.
-            if (other.gameObject.tag == "dead")
+            // Only the first trigger tagged "dead" kills.
+            if (other.gameObject.tag == "dead" && dead!=true)
+            {
             // Play a single clip through the sound source
             mySound.PlayOneShot( crash, .8f);
             dead=true;
@@ -141,8 +142,8 @@ public class objects : MonoBehaviour
             
             spriteRenderer.sprite=sprite4;
             
-            // Each trigger entry starts another timer coroutine.
             StartCoroutine(MyMethod());         
+            }
      
     }
 

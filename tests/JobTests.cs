@@ -64,7 +64,7 @@ public class JobTests
         player = Program.Scene();
         GameObject.FindWithTag("dead").tag = "";
         Play(40, "right");
-        Assert.True(player.dead);
+        Assert.False(player.dead);
         Assert.DoesNotContain("sound", output.ToString());
     }
 }
