@@ -142,12 +142,12 @@ public class objects : MonoBehaviour
             
             spriteRenderer.sprite=sprite4;
             
-            StartCoroutine(MyMethod());         
+            StartCoroutine(FallThenLoadDead());         
             }
      
     }
 
-      IEnumerator MyMethod()
+      IEnumerator FallThenLoadDead()
       {
             // The fall starts 0.75 s after contact, and the scene loads 4.75 s after contact.
             yield return new WaitForSeconds (.75f);
